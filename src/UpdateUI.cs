@@ -216,10 +216,10 @@ public class UpdateUI : MonoBehaviour
         int accuracyPercent = (int)PlayerPrefs.GetFloat(StaticKey.ShotAccuracy, 0);
         scoreOverallAccuracyText.text = accuracyPercent.ToString();
         scoreLongestShotDistanceText.text = PlayerPrefs.GetFloat(StaticKey.LongestShot, 0).ToString();
-        // Saved play time is in whole seconds. Only Hours, Minutes and Seconds are shown, so full
-        // days drop out: 90061 seconds (1 day 1:01:01) shows as 01:01:01.
+        // Saved play time is in whole seconds. The first field is the total hours, whole days
+        // included: 90061 seconds (1 day 1:01:01) shows as 25:01:01.
         System.TimeSpan timespan = System.TimeSpan.FromSeconds(PlayerPrefs.GetInt(StaticKey.GamePlayTime, 0));
-        scoreTotalTimePlayedText.text = string.Format("{0:D2}:{1:D2}:{2:D2}", timespan.Hours, timespan.Minutes, timespan.Seconds);
+        scoreTotalTimePlayedText.text = string.Format("{0:D2}:{1:D2}:{2:D2}", (int)timespan.TotalHours, timespan.Minutes, timespan.Seconds);
         scoreTotalMedalsText.text = PlayerPrefs.GetInt(StaticKey.TotalMedals, 0).ToString();
     }
     public void GameInventoryScreenUI ()

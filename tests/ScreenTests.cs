@@ -68,11 +68,11 @@ public class ScreenTests
     [Fact]
     public void ScoreShowsTheSavedTotals()
     {
-        UpdateUI ui = Scene((StaticKey.TotalEnemyKillShot, 42), (StaticKey.TotalEnemyKillHeadShot, 9), (StaticKey.GamePlayTime, 3661), (StaticKey.TotalMedals, 5));
+        UpdateUI ui = Scene((StaticKey.TotalEnemyKillShot, 42), (StaticKey.TotalEnemyKillHeadShot, 9), (StaticKey.GamePlayTime, 90061), (StaticKey.TotalMedals, 5));
         PlayerPrefs.SetFloat(StaticKey.ShotAccuracy, 87.9f);
         PlayerPrefs.SetFloat(StaticKey.LongestShot, 312.5f);
         ui.GameScoreScreenUI();
-        Assert.Equal(new[] { "42", "9", "87", "312.5", "01:01:01", "5" }, new[] { ui.scoreTotalKillsText.text, ui.scoreTotalHeadShotsText.text, ui.scoreOverallAccuracyText.text,
+        Assert.Equal(new[] { "42", "9", "87", "312.5", "25:01:01", "5" }, new[] { ui.scoreTotalKillsText.text, ui.scoreTotalHeadShotsText.text, ui.scoreOverallAccuracyText.text,
             ui.scoreLongestShotDistanceText.text, ui.scoreTotalTimePlayedText.text, ui.scoreTotalMedalsText.text });
     }
 
