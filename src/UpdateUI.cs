@@ -120,10 +120,7 @@ public class UpdateUI : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        if (instance != null)
-        {
-        }
-        else
+        if (instance == null)
         {
             instance = this;
         }
