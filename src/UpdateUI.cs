@@ -427,48 +427,48 @@ public class UpdateUI : MonoBehaviour
     {
         // The full alpha colour marks the active option, and the colour with alpha 100 dims the
         // other.
-        Color32 divColor = new Color32(255,255,255,255);
-        Color32 mulColor = new Color32(255, 255, 255, 100);
+        Color32 selectedColor = new Color32(255,255,255,255);
+        Color32 dimmedColor = new Color32(255, 255, 255, 100);
         // Each setting defaults to 1 (on or high) when it has never been saved.
         if (System.Convert.ToBoolean(PlayerPrefs.GetInt(StaticKey.SoundOnOff, 1)))
         {
-            soundOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = divColor;
-            soundOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = mulColor;
+            soundOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
+            soundOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
         }
         else
         {
-            soundOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = mulColor;
-            soundOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = divColor;
+            soundOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
+            soundOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
         }
         if (System.Convert.ToBoolean(PlayerPrefs.GetInt(StaticKey.MusicOnOff, 1)))
         {
-            musicOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = divColor;
-            musicOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = mulColor;
+            musicOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
+            musicOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
         }
         else
         {
-            musicOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = mulColor;
-            musicOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = divColor;
+            musicOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
+            musicOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
         }
         if (System.Convert.ToBoolean(PlayerPrefs.GetInt(StaticKey.GraphicHighLow, 1)))
         {
-            graphicHigh.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = divColor;
-            graphicLow.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = mulColor;
+            graphicHigh.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
+            graphicLow.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
         }
         else
         {
-            graphicHigh.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = mulColor;
-            graphicLow.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = divColor;
+            graphicHigh.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
+            graphicLow.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
         }
         if (System.Convert.ToBoolean(PlayerPrefs.GetInt(StaticKey.AutoFireOnOff, 1)))
         {
-            autoFireOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = divColor;
-            autoFireOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = mulColor;
+            autoFireOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
+            autoFireOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
         }
         else
         {
-            autoFireOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = mulColor;
-            autoFireOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = divColor;
+            autoFireOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
+            autoFireOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
         }
         // Aim sensitivity defaults to 0.5 when unsaved.
         aimSensitivity.value = PlayerPrefs.GetFloat(StaticKey.AIMSensitivity, 0.5f);
