@@ -324,31 +324,31 @@ public class UpdateUI : MonoBehaviour
         // matched to story c.
         for (int c=0; c < GameData.instance.allStoryInformation.Length; c++)
         {
-            GameObject storyRef = storyContent.gameObject.transform.GetChild(c).gameObject;
+            GameObject singleStoryRef = storyContent.gameObject.transform.GetChild(c).gameObject;
             if(storyIndex==c)
             {
-                Button baseScreen= storyRef.gameObject.transform.Find(c.ToString()).gameObject.GetComponent<Button>();
+                Button storyButton= singleStoryRef.gameObject.transform.Find(c.ToString()).gameObject.GetComponent<Button>();
                 // ColorBlock is a struct, so the copy is changed and then assigned back to colors
                 // for the change to take effect.
-                ColorBlock buttonColor = baseScreen.colors;  //button color
+                ColorBlock buttonColor = storyButton.colors;  //button color
 
                 buttonColor.normalColor = buttonActiveColor;
                 buttonColor.highlightedColor = buttonActiveColor;
                 buttonColor.pressedColor = buttonActiveColor;
                 buttonColor.disabledColor = buttonActiveColor;
 
-                baseScreen.colors = buttonColor;
+                storyButton.colors = buttonColor;
             }
             else
             {
-                Button baseScreen = storyRef.gameObject.transform.Find(c.ToString()).gameObject.GetComponent<Button>();
-                ColorBlock buttonColor = baseScreen.colors;  //button color
+                Button storyButton = singleStoryRef.gameObject.transform.Find(c.ToString()).gameObject.GetComponent<Button>();
+                ColorBlock buttonColor = storyButton.colors;  //button color
                 buttonColor.normalColor = buttonDeactiveColor;
                 buttonColor.highlightedColor = buttonDeactiveColor;
                 buttonColor.pressedColor = buttonDeactiveColor;
                 buttonColor.disabledColor = buttonDeactiveColor;
 
-                baseScreen.colors = buttonColor;
+                storyButton.colors = buttonColor;
            }
         }
 
