@@ -26,7 +26,7 @@ public class GameQuests : MonoBehaviour
         }
     }
 
-    public QuestInformation getSelectedLevelInformation(int index)
+    public QuestInformation getSelectedQuestInformation(int index)
     {
         return allQuestsInformation[index];
     }

@@ -190,7 +190,7 @@ public class UpdateUI : MonoBehaviour
             else
             {
                
-                singleQuestRef.gameObject.transform.Find("BG").gameObject.transform.Find(i.ToString()).gameObject.transform.Find("ClaimBtnText").transform.GetComponent<Text>().text = GameQuests.instance.UpdateQuestCompletedStatus(i, GameQuests.instance.getSelectedLevelInformation(i).questType);
+                singleQuestRef.gameObject.transform.Find("BG").gameObject.transform.Find(i.ToString()).gameObject.transform.Find("ClaimBtnText").transform.GetComponent<Text>().text = GameQuests.instance.UpdateQuestCompletedStatus(i, GameQuests.instance.getSelectedQuestInformation(i).questType);
             }
 
             // Runs after the claimed check, so a completed quest gets "Claim" and becomes
