@@ -238,7 +238,7 @@ public class UpdateUI : MonoBehaviour
         }
         gun3dmodel[index].SetActive(true);
 
-        mainGunImage.GetComponent<Image>().SetNativeSize();
+        mainGunImage.SetNativeSize();
         
         gunHeading.text = GameInventory.instance.getSelectedInventoryInformation(index).inventoryTitle;
         gunDescription.text = GameInventory.instance.getSelectedInventoryInformation(index).inventoryDescription;
@@ -408,8 +408,8 @@ public class UpdateUI : MonoBehaviour
         // while another story had more levels would go out of range here.
         levelName.text = GameData.instance.allStoryInformation[storyIndex].allLevelInformation[levelIndex].levelTitle; // name
         levelDescription.text= GameData.instance.allStoryInformation[storyIndex].allLevelInformation[levelIndex].levelDescription; // description
-        levelImage.GetComponent<Image>().sprite= GameData.instance.allStoryInformation[storyIndex].allLevelInformation[levelIndex].levelSprite; // image
-        levelImage.GetComponent<Image>().SetNativeSize();
+        levelImage.sprite= GameData.instance.allStoryInformation[storyIndex].allLevelInformation[levelIndex].levelSprite; // image
+        levelImage.SetNativeSize();
 
         // Same key as levelIndex above but with no default, so an unsaved value reads as 0 and the
         // first level stays playable.
@@ -432,43 +432,43 @@ public class UpdateUI : MonoBehaviour
         // Each setting defaults to 1 (on or high) when it has never been saved.
         if (System.Convert.ToBoolean(PlayerPrefs.GetInt(StaticKey.SoundOnOff, 1)))
         {
-            soundOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
-            soundOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
+            soundOn.GetComponent<Image>().color = selectedColor;
+            soundOff.GetComponent<Image>().color = dimmedColor;
         }
         else
         {
-            soundOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
-            soundOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
+            soundOn.GetComponent<Image>().color = dimmedColor;
+            soundOff.GetComponent<Image>().color = selectedColor;
         }
         if (System.Convert.ToBoolean(PlayerPrefs.GetInt(StaticKey.MusicOnOff, 1)))
         {
-            musicOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
-            musicOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
+            musicOn.GetComponent<Image>().color = selectedColor;
+            musicOff.GetComponent<Image>().color = dimmedColor;
         }
         else
         {
-            musicOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
-            musicOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
+            musicOn.GetComponent<Image>().color = dimmedColor;
+            musicOff.GetComponent<Image>().color = selectedColor;
         }
         if (System.Convert.ToBoolean(PlayerPrefs.GetInt(StaticKey.GraphicHighLow, 1)))
         {
-            graphicHigh.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
-            graphicLow.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
+            graphicHigh.GetComponent<Image>().color = selectedColor;
+            graphicLow.GetComponent<Image>().color = dimmedColor;
         }
         else
         {
-            graphicHigh.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
-            graphicLow.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
+            graphicHigh.GetComponent<Image>().color = dimmedColor;
+            graphicLow.GetComponent<Image>().color = selectedColor;
         }
         if (System.Convert.ToBoolean(PlayerPrefs.GetInt(StaticKey.AutoFireOnOff, 1)))
         {
-            autoFireOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
-            autoFireOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
+            autoFireOn.GetComponent<Image>().color = selectedColor;
+            autoFireOff.GetComponent<Image>().color = dimmedColor;
         }
         else
         {
-            autoFireOn.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = dimmedColor;
-            autoFireOff.GetComponent<Button>().gameObject.transform.GetComponent<Image>().color = selectedColor;
+            autoFireOn.GetComponent<Image>().color = dimmedColor;
+            autoFireOff.GetComponent<Image>().color = selectedColor;
         }
         // Aim sensitivity defaults to 0.5 when unsaved.
         aimSensitivity.value = PlayerPrefs.GetFloat(StaticKey.AIMSensitivity, 0.5f);
